@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Screen edge for the banner; PublicidadScript uses Top.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top,
+        Bottom
+    }
+}
