@@ -17,12 +17,10 @@ public class SpawnControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// if (Bloque1) tests that the object exists, not that it is active, so this branch keeps
-		// being taken after it is hidden. The 30 branch runs only when Bloque1 is missing or
-		// destroyed.
+		// Bloque2 replaces Bloque1 at 10; once Bloque1 is hidden, Bloque3 comes at 30.
 		if (ScoreSystem.myDistance >= 10) {
 			
-			if (Bloque1) {
+			if (Bloque1.activeSelf) {
 				Bloque1.SetActive (false);						
 				Bloque2.SetActive(true);
 				Bloque3.SetActive(false);
