@@ -97,7 +97,7 @@ static class Program {
 		spawn.obj = new [] { enemigo };
 		spawn.retraso = 1;
 
-		GameObject caja = Objeto ("Caja", 15);
+		GameObject caja = Objeto ("Caja", 20);
 		caja.AddComponent<Collider2D> ();
 		caja.AddComponent<MoveScript> ();
 		RecargaScript recarga = caja.AddComponent<RecargaScript> ();
