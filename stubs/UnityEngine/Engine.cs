@@ -42,14 +42,10 @@ namespace UnityEngine {
 			for (int n = 0; n < count; n++) {
 				Time.frameCount++;
 				Input.Step ();
-				foreach (string message in new [] { "Start", "FixedUpdate", "Triggers", "Update" }) {
-					if (message == "Triggers") Triggers ();
-					else foreach (Component c in Live ())
-						if (c.gameObject.activeInHierarchy && c.started == (message != "Start")) {
-							c.started = true;
-							Send (c, message);
-						}
-				}
+				Pass ("Start");
+				Pass ("FixedUpdate");
+				Triggers ();
+				Pass ("Update");
 				foreach (var i in invokes.Where (i => i.time <= Time.time).ToList ()) {
 					invokes.Remove (i);
 					if (i.b) Send (i.b, i.name);
@@ -61,6 +57,16 @@ namespace UnityEngine {
 				if (unloading) Unload ();
 				Input.pressedKey = KeyCode.None;
 			}
+		}
+
+		// Start goes once to each active component not yet started; the other messages go to the
+		// started ones still active.
+		static void Pass (string message) {
+			foreach (Component c in Live ())
+				if (c.gameObject.activeInHierarchy && c.started == (message != "Start")) {
+					c.started = true;
+					Send (c, message);
+				}
 		}
 
 		/// <summary>
