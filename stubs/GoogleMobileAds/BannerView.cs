@@ -22,13 +22,7 @@ namespace GoogleMobileAds.Api {
 
 	public class AdSize {
 
-		public static readonly AdSize Banner = new AdSize (320, 50);
-		public readonly int width, height;
-
-		public AdSize (int width, int height) {
-			this.width = width;
-			this.height = height;
-		}
+		public static readonly AdSize Banner = new AdSize ();
 	}
 
 	public class AdRequest {
@@ -42,13 +36,11 @@ namespace GoogleMobileAds.Api {
 	public class BannerClient : IGoogleMobileAdsBannerClient {
 
 		public string adUnitId;
-		public AdSize size;
 		public AdPosition position;
 		public bool loaded, shown, destroyed;
 
 		void IGoogleMobileAdsBannerClient.CreateBannerView (string adUnitId, AdSize adSize, AdPosition position) {
 			this.adUnitId = adUnitId;
-			size = adSize;
 			this.position = position;
 			shown = true;
 		}
