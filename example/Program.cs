@@ -43,6 +43,7 @@ static class Program {
 		puntos.Score = Texto ("Score", hud);
 		puntos.Money = Texto ("Money", hud);
 		puntos.Distance = Texto ("Distance", hud);
+		puntos.contadorGranadas = Texto ("contadorGranadas", hud);
 		puntos.contadorBalas = Texto ("contadorBalas", hud);
 		puntos.NewRecord = Objeto ("NewRecord", 0, 0, hud, false);
 		puntos.multiplicadorDistancia = 10;
@@ -121,7 +122,7 @@ static class Program {
 			Input.mouseHeld = frame % 100 >= 50 && frame % 100 < 60;
 			Engine.Frame ();
 			if (frame % 50 == 0) {
-				Console.WriteLine ($"{Time.time,4:0}s  distance {puntos.Distance.text}  score {puntos.Score.text}  money {puntos.Money.text}  ammo {puntos.contadorBalas.text}  HP {PlayerBasics.PlayerHP}  weapon {PlayerControl.ArmaActual}");
+				Console.WriteLine ($"{Time.time,4:0}s  distance {puntos.Distance.text}  score {puntos.Score.text}  money {puntos.Money.text}  grenades {puntos.contadorGranadas.text}  ammo {puntos.contadorBalas.text}  HP {PlayerBasics.PlayerHP}  weapon {PlayerControl.ArmaActual}");
 			}
 		}
 		Console.WriteLine ($"GAME OVER  record {final.Record.text}  money {final.Dinero.text}  distance {final.Distancia.text}");

@@ -21,8 +21,6 @@ public class AtaqueAK47Script : MonoBehaviour {
 	}
 
 	void Start () {
-		// AtaqueGranada.Start also writes this shared counter, so whichever Start runs last sets
-		// the starting ammo.
 		contadorBalas = 50;
 		Disparador = GameObject.Find("DisparadorAK47");
 		anim = GetComponent<Animator>();

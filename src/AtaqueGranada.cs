@@ -20,8 +20,6 @@ public class AtaqueGranada : MonoBehaviour {
 
 	void Start () {
 		contadorGranadas = 10;
-		// Grenades use the rifle's static counter, overwriting it with 10.
-		AtaqueAK47Script.contadorBalas = contadorGranadas;
 		anim = GetComponent<Animator>();
 	}
 	
@@ -35,14 +33,13 @@ public class AtaqueGranada : MonoBehaviour {
 				atacando = true;
 				Invoke("BackToNormal", .2f);
 				fireScript.Fire();
-				// Each throw spends one from that shared counter.
-				AtaqueAK47Script.contadorBalas--;
+				contadorGranadas--;
 			}
 		}	
 
 		// This is checked every frame, so once the counter reaches zero the player stays on weapon
 		// 1.
-		if(AtaqueAK47Script.contadorBalas <= 0)
+		if(contadorGranadas <= 0)
 		{
 			PlayerControl.ArmaActual = 1;
 		}

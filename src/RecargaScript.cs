@@ -16,8 +16,8 @@ public class RecargaScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// On player contact, sets the weapon to numeroArma. Weapon 2 gets 10 bullets and weapon 3 gets
-	/// 50. Other numbers leave the bullet count as it was.
+	/// On player contact, sets the weapon to numeroArma. Weapon 2 gets 10 grenades and weapon 3 gets
+	/// 50 bullets. Other numbers leave the counts as they were.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other){
 
@@ -29,7 +29,7 @@ public class RecargaScript : MonoBehaviour {
 
 			if(numeroArma == 2){
 
-				AtaqueAK47Script.contadorBalas = 10;}
+				AtaqueGranada.contadorGranadas = 10;}
 
 			else if(numeroArma == 3){
 

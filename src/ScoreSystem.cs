@@ -47,7 +47,7 @@ public class ScoreSystem : MonoBehaviour {
 
 		PlayerPrefs.SetFloat ("myDistance", myDistance);
 
-		contadorBalas.text = AtaqueGranada.contadorGranadas.ToString();
+		contadorGranadas.text = AtaqueGranada.contadorGranadas.ToString();
 
 		contadorBalas.text = AtaqueAK47Script.contadorBalas.ToString();
 

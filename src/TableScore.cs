@@ -37,7 +37,7 @@ public class TableScore : MonoBehaviour {
 		ScoreTable.text = myScoreTable.ToString ();
 		MoneyTable.text = myMoneyTable.ToString ();
 		DistanceTable.text = myDistanceTable.ToString ("000");
-		contadorBalasTable.text = AtaqueGranada.contadorGranadas.ToString();
+		contadorGranadasTable.text = AtaqueGranada.contadorGranadas.ToString();
 		contadorBalasTable.text = AtaqueAK47Script.contadorBalas.ToString();
 
 	}

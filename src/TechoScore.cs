@@ -37,7 +37,7 @@ public class TechoScore : MonoBehaviour {
 		ScoreTecho.text = myScoreTecho.ToString ();
 		MoneyTecho.text = myMoneyTecho.ToString ();
 		DistanceTecho.text = myDistanceTecho.ToString ("000");
-		contadorBalasTecho.text = AtaqueGranada.contadorGranadas.ToString();
+		contadorGranadasTecho.text = AtaqueGranada.contadorGranadas.ToString();
 		contadorBalasTecho.text = AtaqueAK47Script.contadorBalas.ToString();
 
 	}

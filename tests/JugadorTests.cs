@@ -39,12 +39,12 @@ public class JugadorTests : Escena {
 		PlayerControl.ArmaActual = 2;
 		Arma<AtaqueGranada> ();
 		Engine.Frame ();
-		Assert.Equal (10, AtaqueAK47Script.contadorBalas);
+		Assert.Equal (10, AtaqueGranada.contadorGranadas);
 		Pulsar (boton);
-		Assert.Equal (9, AtaqueAK47Script.contadorBalas);
+		Assert.Equal (9, AtaqueGranada.contadorGranadas);
 		Assert.Single (Clones (bala));
 		Assert.Equal (2, PlayerControl.ArmaActual);
-		AtaqueAK47Script.contadorBalas = 1;
+		AtaqueGranada.contadorGranadas = 1;
 		Pulsar (boton);
 		Assert.Equal (1, PlayerControl.ArmaActual);
 	}
@@ -94,7 +94,7 @@ public class JugadorTests : Escena {
 			(caja.numeroArma, caja.Paracaidas) = (numero, humo);
 			Cargar (caja);
 			Engine.Frame ();
-			Assert.Equal ((numero, numero == 2 ? 10 : 50), (PlayerControl.ArmaActual, AtaqueAK47Script.contadorBalas));
+			Assert.Equal ((numero, numero == 2 ? 10 : 50), (PlayerControl.ArmaActual, numero == 2 ? AtaqueGranada.contadorGranadas : AtaqueAK47Script.contadorBalas));
 			Assert.True (control.Armas [numero - 1].activeSelf);
 			Assert.Single (control.Armas, a => a.activeSelf);
 			Assert.False (caja);
@@ -190,11 +190,11 @@ public class JugadorTests : Escena {
 		Assert.Equal ("TableScene", Application.loadedLevelName);
 		Assert.Null (GameObject.Find ("Mesa"));
 
-		(ScoreSystem.exactDistance, ScoreSystem.myScore, ScoreSystem.myMoney, AtaqueAK47Script.contadorBalas) = (40, 2, 3, 9);
+		(ScoreSystem.exactDistance, ScoreSystem.myScore, ScoreSystem.myMoney, AtaqueGranada.contadorGranadas, AtaqueAK47Script.contadorBalas) = (40, 2, 3, 6, 9);
 		TableScore tabla = Con<TableScore> ("TableScore");
-		(tabla.ScoreTable, tabla.MoneyTable, tabla.DistanceTable, tabla.contadorBalasTable) = (Texto (), Texto (), Texto (), Texto ());
+		(tabla.ScoreTable, tabla.MoneyTable, tabla.DistanceTable, tabla.contadorGranadasTable, tabla.contadorBalasTable) = (Texto (), Texto (), Texto (), Texto (), Texto ());
 		TechoScore techo = Con<TechoScore> ("TechoScore");
-		(techo.ScoreTecho, techo.MoneyTecho, techo.DistanceTecho, techo.contadorBalasTecho) = (Texto (), Texto (), Texto (), Texto ());
+		(techo.ScoreTecho, techo.MoneyTecho, techo.DistanceTecho, techo.contadorGranadasTecho, techo.contadorBalasTecho) = (Texto (), Texto (), Texto (), Texto (), Texto ());
 		Cargar (tabla, techo);
 		for (int escena = 0; escena < 2; escena++) {
 			GameObject jugador = Jugador ();
@@ -205,8 +205,8 @@ public class JugadorTests : Escena {
 			Assert.Equal (escena == 0 ? (20, 3) : (30, 1), (PlayerBasics.PlayerHP, PlayerControl.ArmaActual));
 			Engine.Quit ();
 		}
-		Assert.Equal (("2", "3", "040", "9"), (tabla.ScoreTable.text, tabla.MoneyTable.text, tabla.DistanceTable.text, tabla.contadorBalasTable.text));
-		Assert.Equal (("2", "3", "040", "9"), (techo.ScoreTecho.text, techo.MoneyTecho.text, techo.DistanceTecho.text, techo.contadorBalasTecho.text));
+		Assert.Equal (("2", "3", "040", "6", "9"), (tabla.ScoreTable.text, tabla.MoneyTable.text, tabla.DistanceTable.text, tabla.contadorGranadasTable.text, tabla.contadorBalasTable.text));
+		Assert.Equal (("2", "3", "040", "6", "9"), (techo.ScoreTecho.text, techo.MoneyTecho.text, techo.DistanceTecho.text, techo.contadorGranadasTecho.text, techo.contadorBalasTecho.text));
 		Assert.Equal (40.02f, PlayerPrefs.GetFloat ("myDistance"), 4);
 	}
 

@@ -5,7 +5,7 @@ public class PuntosTests : Escena {
 
 	static ScoreSystem Puntos (float multiplicador, float aPagar = 0) {
 		ScoreSystem s = Con<ScoreSystem> ("ScoreSystem");
-		(s.Score, s.Money, s.Distance, s.contadorBalas) = (Texto (), Texto (), Texto (), Texto ());
+		(s.Score, s.Money, s.Distance, s.contadorGranadas, s.contadorBalas) = (Texto (), Texto (), Texto (), Texto (), Texto ());
 		s.NewRecord = new GameObject ("NewRecord");
 		s.multiplicadorDistancia = multiplicador;
 		s.CantidadAPagar = aPagar;
@@ -15,11 +15,11 @@ public class PuntosTests : Escena {
 
 	[Fact]
 	public void LaDistanciaYElHudAvanzanYElMejorSeGuardaParaLaSiguienteVez () {
-		(ScoreSystem.exactDistance, ScoreSystem.myScore, ScoreSystem.myMoney, AtaqueAK47Script.contadorBalas) = (0, 3, 7, 12);
+		(ScoreSystem.exactDistance, ScoreSystem.myScore, ScoreSystem.myMoney, AtaqueGranada.contadorGranadas, AtaqueAK47Script.contadorBalas) = (0, 3, 7, 4, 12);
 		ScoreSystem s = Puntos (5, 7);
 		Engine.Frame (10);
 		Assert.Equal (1f, ScoreSystem.myDistance, 4);
-		Assert.Equal (("3", "7", "001", "12"), (s.Score.text, s.Money.text, s.Distance.text, s.contadorBalas.text));
+		Assert.Equal (("3", "7", "001", "4", "12"), (s.Score.text, s.Money.text, s.Distance.text, s.contadorGranadas.text, s.contadorBalas.text));
 		Assert.True (s.NewRecord.activeSelf);
 		Assert.True (ScoreSystem.CanPay);
 
