@@ -1,4 +1,4 @@
-// The start: does the engine's part for the run scene. It makes the objects that the scene holds,
+// This example does the engine's part for the run scene. It makes the objects that the scene holds,
 // wired as the scene wires them (no art is loaded), runs them frame by frame with a jump and a few
 // shots until the game-over screen is up, and quits as the engine does.
 using System;
